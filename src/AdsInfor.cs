@@ -3,11 +3,13 @@ using System;
 #region AdsInfor
 
 /// <summary>
-/// Serializable so Unity can store it, though it holds no fields.
+/// Serializable so Unity can store it. RemoveAdsSale offers ad removal at the sale price.
 /// </summary>
 [Serializable]
 public class AdsInfor
 {
+    public bool RemoveAdsSale;
+
     public AdsInfor()
     {
     }

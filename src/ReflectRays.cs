@@ -46,9 +46,7 @@ public class ReflectRays : MonoBehaviour
         }
         else
         {
-            // This subtracts startPoint from direction, so the fallback end point depends on where
-            // the emitter sits as well as on direction.
-            Points.Add(startPoint + (direction - startPoint).normalized * Infinity);
+            Points.Add(startPoint + direction.normalized * Infinity);
         }
         lr.positionCount = Points.Count;
         lr.SetPositions(Points.ToArray());

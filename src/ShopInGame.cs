@@ -93,6 +93,7 @@ public class ShopInGame : SingletonMonoBehaviour<ShopInGame> {
             livesManager.GiveLives(1);
             GameConfig.Gold -= GameConfig.StaminaPrice;
             ToastMgr.Instance.Show("成功! + 1 体力");
+            PlayerPrefs.SetInt("buyStamina", PlayerPrefs.GetInt("buyStamina") + 1);
             this.PostEvent(EventID.UpdateCoin);
         } else {
             ToastMgr.Instance.Show("金币不足");

@@ -27,6 +27,9 @@ public class UIQuest : MonoBehaviour
     public GameObject[] btnClaim;
     public GameObject[] textClear;
 
+    public string unityAdsId;
+    private readonly UnityAdsManager unityAds = new UnityAdsManager();
+
     private void Awake()
     {
         Instance = this;
@@ -63,8 +66,6 @@ public class UIQuest : MonoBehaviour
             else if (PlayerPrefs.GetInt("nhanQuestE") == 9)
             {
                 Stamina.Instance.xdaily();
-                // ShowUnityAds has an empty body, so this branch only runs xdaily. Nothing calls
-                // HandleUnityVideoResult from here, so watchAds is not raised.
                 ShowUnityAds();
             }
             else
@@ -216,14 +217,13 @@ public class UIQuest : MonoBehaviour
                 };;
 
                 textQuestE.text = "" + PlayerPrefs.GetInt("collectBLueDiamond") + "/8"; break;
-            // Unlike every other case, this one shows the claim button without setting questE to
-            // 1.
             case 3: if (PlayerPrefs.GetInt("collectRedDiamond") >= 4)
                 {
                     if (PlayerPrefs.GetInt("questE") < 2)
                     {
                         btnGo[0].SetActive(false);
                         btnClaim[0].SetActive(true);
+                        PlayerPrefs.SetInt("questE", 1);
 
                     }
                 };;
@@ -303,8 +303,6 @@ public class UIQuest : MonoBehaviour
                 };;
 
                 textQuestE.text = "" + PlayerPrefs.GetInt("watchAds") + "/1"; break;
-            // The gold quests test GameConfig.CollectGold but display the PlayerPrefs key
-            // collectGold. The label only matches the check if both hold the same value.
             case 10: if (GameConfig.CollectGold >= 200)
                 {
 
@@ -317,7 +315,7 @@ public class UIQuest : MonoBehaviour
                     }
                 };;
 
-                textQuestE.text = "" + PlayerPrefs.GetInt("collectGold") + "/200"; break;
+                textQuestE.text = "" + GameConfig.CollectGold + "/200"; break;
             case 11: if (GameConfig.CollectGold >= 400)
                 {
                     if (PlayerPrefs.GetInt("questE") < 2)
@@ -329,7 +327,7 @@ public class UIQuest : MonoBehaviour
                     }
                 };;
 
-                textQuestE.text = "" + PlayerPrefs.GetInt("collectGold") + "/400"; break;
+                textQuestE.text = "" + GameConfig.CollectGold + "/400"; break;
         }
     }
     /// <summary>
@@ -454,7 +452,7 @@ public class UIQuest : MonoBehaviour
                     }
                 };;
 
-                textQuestN.text = "" + PlayerPrefs.GetInt("collectGold") + "/600"; break;
+                textQuestN.text = "" + GameConfig.CollectGold + "/600"; break;
             case 11: if (GameConfig.CollectGold >= 800)
                 {
                     if (PlayerPrefs.GetInt("questN") < 2)
@@ -464,7 +462,7 @@ public class UIQuest : MonoBehaviour
                         PlayerPrefs.SetInt("questN", 1);
 
                     }
-                };; textQuestN.text = "" + PlayerPrefs.GetInt("collectGold") + "/800"; break;
+                };; textQuestN.text = "" + GameConfig.CollectGold + "/800"; break;
         }
     }
     /// <summary>
@@ -606,7 +604,7 @@ public class UIQuest : MonoBehaviour
                         PlayerPrefs.SetInt("questH", 1);
 
                     }
-                };; textQuestH.text = "" + PlayerPrefs.GetInt("collectGold") + "/1000"; break;
+                };; textQuestH.text = "" + GameConfig.CollectGold + "/1000"; break;
             case 13: if (GameConfig.CollectGold >= 1200)
                 {
                     if (PlayerPrefs.GetInt("questH") < 2)
@@ -616,7 +614,7 @@ public class UIQuest : MonoBehaviour
                         PlayerPrefs.SetInt("questH", 1);
 
                     }
-                };; textQuestH.text = "" + PlayerPrefs.GetInt("collectGold") + "/1200"; break;
+                };; textQuestH.text = "" + GameConfig.CollectGold + "/1200"; break;
             case 14: if (PlayerPrefs.GetInt("useItemSkip") >= 2)
                 {
                     if (PlayerPrefs.GetInt("questH") < 2)
@@ -632,7 +630,7 @@ public class UIQuest : MonoBehaviour
 
 
     /// <summary>
-    /// Intended as the ad completion callback. Only a finished view (success true) raises watchAds,
+    /// The ad completion callback. Only a finished view (success true) raises watchAds,
     /// which the watch-ads quests read.
     /// </summary>
     void HandleUnityVideoResult(bool success)
@@ -646,5 +644,7 @@ public class UIQuest : MonoBehaviour
     }
     void ShowUnityAds()
     {
+        unityAds.Init(unityAdsId);
+        unityAds.ShowRewardedAd(HandleUnityVideoResult);
     }
 }

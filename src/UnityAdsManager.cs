@@ -1,4 +1,5 @@
 using System;
+using UnityEngine.Advertisements;
 
 public class UnityAdsManager
 {
@@ -6,12 +7,13 @@ public class UnityAdsManager
 
     public void Init(string id)
     {
-
+        Advertisement.Initialize(id);
     }
 
     public void ShowRewardedAd(Action<bool> onFinish = null)
     {
-
+        _onFinish = onFinish;
+        Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = result => _onFinish?.Invoke(result == ShowResult.Finished) });
     }
 
     /// <summary>

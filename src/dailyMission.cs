@@ -17,6 +17,8 @@ public class dailyMission : MonoBehaviour
 	public string[] textDetailN;
 	public string[] textDetailH;
 	public GameObject[] panelbox;
+	public string unityAdsId;
+	private readonly UnityAdsManager unityAds = new UnityAdsManager();
     DateTime timeResetQuest;
 
 	private void Awake()
@@ -112,7 +114,8 @@ public class dailyMission : MonoBehaviour
 
 	public void watchAds()
 	{
-		
+		unityAds.Init(unityAdsId);
+		unityAds.ShowRewardedAd(HandleUnityVideoResult);
 	}
 	
 	void HandleUnityVideoResult(bool success) {

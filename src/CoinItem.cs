@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a coin.
+/// </summary>
+public class CoinItem : MonoBehaviour
+{
+}

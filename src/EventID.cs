@@ -1,0 +1,8 @@
+namespace GameTool
+{
+    public enum EventID
+    {
+        None = 0,
+        UpdateCoin,
+    }
+}

@@ -1,0 +1,4 @@
+public class FireController : SingletonMonoBehaviour<FireController>
+{
+    public bool Die;
+}

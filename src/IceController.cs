@@ -1,0 +1,4 @@
+public class IceController : SingletonMonoBehaviour<IceController>
+{
+    public bool Die;
+}
