@@ -17,7 +17,8 @@ namespace UnityEngine
 
         public virtual string name { get { return objectName; } set { objectName = value; } }
 
-        static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+        // Destroyed objects, and components made with new (on no GameObject), compare equal to null.
+        static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed || o is Component c && ReferenceEquals(c.gameObject, null); }
         public static bool operator ==(Object a, Object b) { return IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b); }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public static implicit operator bool(Object o) { return !IsNull(o); }
