@@ -11,7 +11,7 @@ public class AdRewardTests : EngineTest
     {
         Add<AudioManager>();
         Add<ToastMgr>();
-        Pages("HomePage", "VictoryPage");
+        Pages("HomePage", "VictoryPage", "GameOverPage");
         shop = Add<ShopInGame>();
         Add<TextData>();
         Add<GameManager>();
@@ -145,10 +145,12 @@ public class AdRewardTests : EngineTest
     {
         var sdk = Sdk("OPPO");
         IceController.Instance.Die = FireController.Instance.Die = true;
+        UIManager.Instance.ShowPage("GameOverPage");
         sdk.videoState = "1";
         sdk.onAdClick("10846");
         Assert.False(IceController.Instance.Die);
         Assert.False(FireController.Instance.Die);
+        Assert.True(Shown("HomePage"));
 
         var lives = Get<LivesManager>(shop, "livesManager");
         Host.Set(lives, "lives", 3);

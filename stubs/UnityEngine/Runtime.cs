@@ -31,7 +31,7 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
@@ -42,7 +42,7 @@ namespace UnityEngine
         internal static void EndFrame() { pressed = KeyCode.None; }
     }
 
-    public enum RuntimePlatform { LinuxEditor, WindowsEditor, OSXEditor, Android, IPhonePlayer }
+    public enum RuntimePlatform { LinuxEditor, Android }
 
     public static class Application
     {
