@@ -108,6 +108,7 @@ static class Program
         Host.Frames(5);
         Print("Pressed: buy a fire helper");
 
+        Host.Frames(150); // the toast goes after two seconds
         shop.OnPressUseF();
         Host.Frames(5);
         Print("Pressed: use the fire helper");
