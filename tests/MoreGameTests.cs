@@ -13,6 +13,7 @@ public class MoreGameTests : EngineTest
         File.WriteAllBytes(Path.Combine(folder, "b_full.png"), new byte[] { 1, 2, 3 });
         var link = Path.Combine(folder, "moregames.json");
         if (json != null) File.WriteAllText(link, json.Replace("FOLDER", folder.Replace("\\", "/")));
+        else File.Delete(link);
         var prefab = Host.Prefab("full", typeof(RectTransform), typeof(MoreGameFullManager)).GetComponent<MoreGameFullManager>();
         Wire(prefab);
         var manager = Add<MoregameManager>(m =>
