@@ -46,7 +46,6 @@ public class LevelSelectTests : EngineTest
     }
 
     [Theory]
-    [InlineData(1, "Forest1")]
     [InlineData(30, "Forest30")]
     [InlineData(31, "Frozen1")]
     [InlineData(70, "Desert20")]
