@@ -1,8 +1,10 @@
 // Does the engine's part for the home screen: builds the objects the home scene would hold, sets
 // their fields as the Inspector would, runs frames and presses buttons, printing what changed.
 using System;
+using Com.LuisPedroFonseca.ProCamera2D;
 using ExaGames.Common.TimeBasedLifeSystem;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 static class Program
@@ -52,6 +54,8 @@ static class Program
         ui.AddComponent<UIManager>();
         var home = Obj("HomePage", ui.transform);
         var petShop = Obj("PetshopPage", ui.transform);
+        Obj("ReadyPage", ui.transform);
+        Obj("Camera").AddComponent<ProCamera2DTransitionsFX>();
 
         // The coin text and helper counts.
         var textData = Ui<TextData>("TextData", home.transform);
@@ -93,6 +97,19 @@ static class Program
         stamina.partical = (RectTransform)Obj("Particle", stamina.popDailyBonus.transform).transform;
         stamina.textCDBonus = Ui<Text>("Countdown", stamina.popDailyBonus.transform);
         Host.Set(stamina, "animatorBtn", Ui<Animator>("BtnDailyAnimator", home.transform));
+        stamina.popOutStamina = Obj("PopOutStamina", home.transform, false);
+
+        // The level select's first level and the ReadyPage's play button.
+        var levelObj = Obj("Level1", home.transform, false);
+        var level = levelObj.AddComponent<selectLevel>();
+        level.level = 1;
+        foreach (var field in new[] { "lockObj", "starObj", "star1", "star2", "star3" })
+            Host.Set(level, field, Obj(field, levelObj.transform));
+        Host.Set(level, "lvText", Ui<Text>("LevelText", levelObj.transform));
+        levelObj.SetActive(true);
+        var start = Obj("Play", home.transform, false).AddComponent<buttonStartGame>();
+        Host.Set(start, "livesManager", lives);
+        start.gameObject.SetActive(true);
         pets.SetActive(true);
         daily.SetActive(true);
         ui.SetActive(true);
@@ -112,6 +129,14 @@ static class Program
         shop.OnPressUseF();
         Host.Frames(5);
         Print("Pressed: use the fire helper");
+
+        level.selectLV();
+        start.PlayLevel();
+        Console.WriteLine("== Pressed: level 1, then play");
+        Console.WriteLine("   lives " + lives.Lives + ", scene \"" + SceneManager.GetActiveScene().name + "\"");
+        Host.Frames(5);
+        Console.WriteLine("== After the fade");
+        Console.WriteLine("   scene \"" + SceneManager.GetActiveScene().name + "\"");
 
         PlayerPrefs.Save();
     }

@@ -27,7 +27,7 @@ public class IAPMgr : SingletonMonoBehaviour<IAPMgr>, IStoreListener
         ids.UnionWith(GameConfig.IAPACK);
         ids.UnionWith(new[] { GameConfig.IAPREMOVEAD, GameConfig.InfiniteStamina, REMOVEads.removeAds, REMOVEads.removeAdsSale,
             REMOVEads.UnlockHalloweenMap, REMOVEads.UnlockNoelMap, REMOVEads.UnlockNoelMapSale, REMOVEads.UnlockValentineMap });
-        var shop = REMOVEads.Instance;
+        var shop = FindObjectOfType<REMOVEads>(true);
         if (shop != null)
         {
             foreach (var list in new[] { shop.BuyPet, shop.BuyItemSkip, shop.BuyPack, shop.BuyGold })

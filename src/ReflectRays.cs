@@ -15,6 +15,7 @@ public class ReflectRays : MonoBehaviour
     List<Vector3> Points;
     LineRenderer lr;
     bool move;
+    RopeMove rope;
     bool dongbang;
     bool tanbang;
 
@@ -48,6 +49,8 @@ public class ReflectRays : MonoBehaviour
         {
             Points.Add(startPoint + direction.normalized * Infinity);
         }
+        // The rope whose pos sensor the beam ends on moves while the beam reaches it.
+        if (rope) rope.move = move;
         lr.positionCount = Points.Count;
         lr.SetPositions(Points.ToArray());
     }
@@ -78,6 +81,8 @@ public class ReflectRays : MonoBehaviour
         if (hitData.collider.tag == "pos")
         {
             move = true;
+            if (rope) rope.move = false;
+            rope = hitData.collider.GetComponent<RopeMove>();
         }
         else
         {
@@ -103,6 +108,7 @@ public class ReflectRays : MonoBehaviour
                 // again at distance zero.
                 var newHitData = Physics2D.Raycast(hitData.point + direction * 0.0001f, direction * 100, defaultRayDistance);
                 Debug.DrawRay(hitData.point + direction * 0.0001f, direction * 100, Color.magenta);
+                ProcessLogic(newHitData);
                 if (newHitData)
                 {
                     ReflectFurther(hitData.point, newHitData);
@@ -111,9 +117,6 @@ public class ReflectRays : MonoBehaviour
                 {
                     Points.Add(hitData.point + direction * defaultRayDistance);
                 }
-                // Runs after the recursive call, so on a chain of mirrors the move flag ends up
-                // reflecting this segment's hit.
-                ProcessLogic(newHitData);
             }
        
     }

@@ -1,3 +1,4 @@
+using GameTool;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -170,6 +171,7 @@ public class UIQuest : MonoBehaviour
             }
             Stamina.Instance.checkPoint();
         }
+        this.PostEvent(EventID.UpdateCoin);
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using DG.Tweening;
+using GameTool;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -175,6 +176,7 @@ public class dailyMission : MonoBehaviour
 			// Only the last box calls resetPoint, after its reward is saved.
 			Stamina.Instance.resetPoint();
 		}
+		this.PostEvent(EventID.UpdateCoin);
 	}
 
 	public void okPanelBox(int index)

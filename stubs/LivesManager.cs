@@ -1,5 +1,6 @@
 // Stand-in for the time-based lives asset (ExaGames): a count of lives up to a maximum, and
-// infinite lives (always full) until a number of minutes has passed. Refill over time is not kept.
+// infinite lives (always full, none spent) until a number of minutes has passed. Refill over time
+// is not kept.
 using System;
 using UnityEngine;
 
@@ -18,6 +19,11 @@ namespace ExaGames.Common.TimeBasedLifeSystem
         public void GiveLives(int quantity)
         {
             lives = Math.Min(MaxLives, lives + quantity);
+        }
+
+        public void ConsumeLives(int quantity)
+        {
+            if (!HasInfiniteLives) lives = Math.Max(0, lives - quantity);
         }
 
         public void GiveInifinite(int minutes)

@@ -41,6 +41,16 @@ public class AdRewardTests : EngineTest
     }
 
     [Fact]
+    public void OnVivoTheSkipPressWinsAtOnce()
+    {
+        Sdk("VIVO", false);
+
+        GameManager.Instance.SkipLevelADOnClick();
+
+        Assert.True(Shown("VictoryPage"));
+    }
+
+    [Fact]
     public void OppoAsksJavaForTheVideoAndItsCallbackGrantsOnce()
     {
         var sdk = Sdk("OPPO");
@@ -113,7 +123,8 @@ public class AdRewardTests : EngineTest
         var sdk = Sdk("OPPO");
         GameConfig.CurrentLevel = 4;
 
-        sdk.videoState = "2";
+        GameManager.Instance.SkipLevelADOnClick();
+        Assert.False(Shown("VictoryPage"));
         sdk.onAdClick("10847");
         Assert.True(Shown("VictoryPage"));
         Assert.Equal(4, GameConfig.GetlevelUnlock());
@@ -146,8 +157,10 @@ public class AdRewardTests : EngineTest
         var sdk = Sdk("OPPO");
         IceController.Instance.Die = FireController.Instance.Die = true;
         UIManager.Instance.ShowPage("GameOverPage");
-        sdk.videoState = "1";
+        GameManager.Instance.HoiSinhADOnClick();
+        Assert.True(Logged("currentActivity.UShowReward(10846)"));
         sdk.onAdClick("10846");
+        Assert.True(Logged("android.widget.Toast.makeText(currentActivity, 复活成功"));
         Assert.False(IceController.Instance.Die);
         Assert.False(FireController.Instance.Die);
         Assert.True(Shown("HomePage"));

@@ -56,6 +56,29 @@ public class BeamTests : EngineTest
     }
 
     [Fact]
+    public void ABeamOffTwoMirrorsOntoASensorMovesItsRopeUntilItIsBlocked()
+    {
+        Box<BoxCollider2D>("guong", new Vector2(5, 0), new Vector2(2, 20));
+        Box<BoxCollider2D>("guong", new Vector2(0, 8), new Vector2(4, 2));
+        var sensor = Box<RopeMove>("pos", new Vector2(-3, 4), new Vector2(2, 2),
+            r => Get<Transform>(r, "pos2").position = new Vector3(-3, 14));
+        var rope = Get<GameObject>(sensor, "Rope").transform;
+        var beam = Beam(Vector2.zero, new Vector2(1, 1), false);
+
+        Host.Frames(10);
+        Assert.Equal(new Vector3(-2, 4), Points(beam)[3]);
+        Assert.True(sensor.move);
+        float lifted = rope.position.y;
+        Assert.True(lifted > 4);
+
+        Box<BoxCollider2D>("Untagged", new Vector2(2, 2), new Vector2(1, 2));
+        Host.Frames(5);
+
+        Assert.False(sensor.move);
+        Assert.True(rope.position.y < lifted);
+    }
+
+    [Fact]
     public void TheRedBeamMeltsSnowAndTheBlueOneDoesNot()
     {
         var snow = Box<tanBang>("snow", new Vector2(5, 0), new Vector2(1, 1));

@@ -46,6 +46,7 @@ public class EffectTests : EngineTest
             d.aliveTime = 1;
             d.Effect = effect;
             d.transform.position = new Vector3(2, 3);
+            d.transform.rotation = new Quaternion { z = 1 };
         });
 
         Host.Frames(45);
@@ -57,6 +58,7 @@ public class EffectTests : EngineTest
         var spark = Object.FindObjectOfType<BoxCollider2D>();
         Assert.Equal("spark(Clone)", spark.name);
         Assert.Equal(new Vector3(2, 3), spark.transform.position);
+        Assert.Equal(1, spark.transform.rotation.z);
     }
 
     [Fact]

@@ -1,4 +1,7 @@
+using Com.LuisPedroFonseca.ProCamera2D;
+using ExaGames.Common.TimeBasedLifeSystem;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -61,6 +64,43 @@ public class LevelSelectTests : EngineTest
         Assert.Equal(level, GameConfig.CurrentLevel);
         Assert.Equal(level, GameConfig.CurrentLevelID);
         Assert.True(Shown("ReadyPage"));
+    }
+
+    [Fact]
+    public void PlayingTheChosenLevelSpendsALifeAndLoadsItsSceneOnItsDefaultPage()
+    {
+        GameConfig.SetLevelUnLock(1);
+        Add<ProCamera2DTransitionsFX>();
+        var start = Add<buttonStartGame>();
+        var level = Level(2);
+        Host.Frame();
+
+        level.selectLV();
+        start.PlayLevel();
+        Host.Frames(5);
+
+        Assert.Equal("Forest2", SceneManager.GetActiveScene().name);
+        Assert.Equal(4, Get<LivesManager>(start, "livesManager").Lives);
+        Pages("HomePage", "ReadyPage");
+        Host.Frame();
+        Assert.True(Shown("HomePage"));
+    }
+
+    [Fact]
+    public void WithoutLivesPlayShowsTheOutOfStaminaPopupAndStays()
+    {
+        Add<ProCamera2DTransitionsFX>();
+        var stamina = Add<Stamina>();
+        var start = Add<buttonStartGame>(b => Host.Set(Get<LivesManager>(b, "livesManager"), "lives", 0));
+        var level = Level(1);
+        Host.Frame();
+
+        level.selectLV();
+        start.PlayLevel();
+        Host.Frames(5);
+
+        Assert.True(stamina.popOutStamina.activeSelf);
+        Assert.Equal("", SceneManager.GetActiveScene().name);
     }
 
     [Fact]

@@ -8,6 +8,7 @@ public class QuestTests : EngineTest
     readonly UIQuest quest;
     readonly dailyMission mission;
     readonly Stamina stamina;
+    readonly TextData coins;
 
     static string[] Texts(string prefix)
     {
@@ -26,6 +27,7 @@ public class QuestTests : EngineTest
             m.textDetailE = Texts("dE"); m.textDetailN = Texts("dN"); m.textDetailH = Texts("dH");
         });
         stamina = Add<Stamina>(s => s.Quest = new[] { "questE", "questN", "questH" });
+        coins = Add<TextData>();
         Host.Frame();
     }
 
@@ -111,6 +113,7 @@ public class QuestTests : EngineTest
         quest.BtnClaim(2);
 
         Assert.Equal(900, GameConfig.Gold);
+        Assert.Equal("900", coins.textGold.text);
         Assert.Equal(8, PlayerPrefs.GetInt("point"));
         Assert.Equal("8", stamina.textPoint.text);
         Assert.True(quest.textClear[2].activeSelf);
@@ -153,6 +156,7 @@ public class QuestTests : EngineTest
         mission.hopQua(0);
         mission.hopQua(0);
         Assert.Equal(1000, GameConfig.Gold);
+        Assert.Equal("1000", coins.textGold.text);
         Assert.False(stamina.box[0].activeSelf);
         Assert.True(mission.panelbox[0].activeSelf);
     }

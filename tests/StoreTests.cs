@@ -18,14 +18,18 @@ public class StoreTests : EngineTest
         Add<AudioManager>();
         Add<API>();
         shop = Add<ShopInGame>();
-        store = AddStore();
+        // The shop sits on a popup that is closed at load and opened later.
+        var popup = new GameObject("popShop");
+        popup.SetActive(false);
+        store = AddStore(popup.transform);
         Add<IAPMgr>();
         prices = Add<ShopPanel>();
         priceBeforeTheStore = Get<Text>(prices, "gold1Price").text;
         Host.Frame();
+        popup.SetActive(true);
     }
 
-    static REMOVEads AddStore()
+    static REMOVEads AddStore(Transform popup = null)
     {
         var added = Add<REMOVEads>(s =>
         {
@@ -34,7 +38,7 @@ public class StoreTests : EngineTest
             s.Pet = new[] { "petLucky", "petPretty", "petLegend" };
             s.BuyGold = new string[0];
             s.BuyItemSkip = new string[0];
-        });
+        }, popup);
         return added;
     }
 
@@ -97,6 +101,7 @@ public class StoreTests : EngineTest
     public void AnApprovedPetOffersItsSelectButton()
     {
         store.buyPet(1);
+        Assert.True(Logged("pretty_pet declined"));
         UnityPurchasing.ApprovePurchase("pretty_pet");
 
         Assert.False(store.detail_prettypet.activeSelf);

@@ -1,6 +1,6 @@
 // Stand-in for Unity's Android bridge (the Java side). No Java runs: each call is logged with its
 // arguments; a call typed AndroidJavaObject returns a new handle, other typed calls their type's
-// default.
+// default. runOnUiThread runs its runnable.
 using System;
 using System.Linq;
 
@@ -23,7 +23,11 @@ namespace UnityEngine
             Debug.Log("Java " + javaName + "." + method + "(" + string.Join(", ", args.Select(a => a is AndroidJavaObject o ? o.javaName : a + "")) + ")");
         }
 
-        public void Call(string methodName, params object[] args) { Log(methodName, args); }
+        public void Call(string methodName, params object[] args)
+        {
+            Log(methodName, args);
+            if (methodName == "runOnUiThread") ((AndroidJavaRunnable)args[0])();
+        }
         public T Call<T>(string methodName, params object[] args) { Log(methodName, args); return Result<T>(methodName); }
         public T CallStatic<T>(string methodName, params object[] args) { Log(methodName, args); return Result<T>(methodName); }
         public T GetStatic<T>(string fieldName) { Log(fieldName, new object[0]); return Result<T>(fieldName); }

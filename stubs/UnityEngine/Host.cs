@@ -175,7 +175,7 @@ namespace UnityEngine
         }
 
         /// <summary>Instantiate: copies the object's tree and the serialized fields, pointing references inside the tree at the copies.</summary>
-        internal static T Clone<T>(T original, Vector3 position) where T : Object
+        internal static T Clone<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             var source = original as GameObject ?? (original as Component).gameObject;
             var map = new Dictionary<Object, Object>();
@@ -184,6 +184,7 @@ namespace UnityEngine
             foreach (var pair in map.ToArray())
                 if (pair.Key is Component from && !(from is Transform)) CopyFields(from, pair.Value, map);
             root.transform.position = position;
+            root.transform.rotation = rotation;
             root.active = source.active;
             if (root.activeInHierarchy) Activate(root, true);
             return (T)map[original];

@@ -36,12 +36,12 @@ namespace UnityEngine
         }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            return Host.Clone(original, position);
+            return Host.Clone(original, position, rotation);
         }
-        public static T FindObjectOfType<T>() where T : Object
+        public static T FindObjectOfType<T>(bool includeInactive = false) where T : Object
         {
             foreach (var go in Host.objects.ToArray())
-                if (go.activeInHierarchy)
+                if (includeInactive ? go.inScene : go.activeInHierarchy)
                     foreach (var c in go.components)
                         if (c is T t) return t;
             return null;
@@ -77,6 +77,12 @@ namespace UnityEngine
                 var parent = transform.parent;
                 return parent == null ? !asset : parent.gameObject.activeInHierarchy;
             }
+        }
+
+        /// <summary>In the scene, active or not: not destroyed and not part of a prefab asset.</summary>
+        internal bool inScene
+        {
+            get { return !destroyed && (transform.parent == null ? !asset : transform.parent.gameObject.inScene); }
         }
 
         public void SetActive(bool value)
