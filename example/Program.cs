@@ -92,8 +92,8 @@ static class Program
         stamina.imadailymission = Obj("ImaDailyMission", daily.transform);
         stamina.imadailybonus = Obj("ImaDailyBonus", daily.transform);
         stamina.btnClam = Obj("BtnClaim", stamina.popDailyBonus.transform);
-        stamina.day = Images("Day", 8, stamina.popDailyBonus.transform);
-        stamina.imalock = Images("Lock", 8, stamina.popDailyBonus.transform, false);
+        stamina.day = Images("Day", 7, stamina.popDailyBonus.transform);
+        stamina.imalock = Images("Lock", 7, stamina.popDailyBonus.transform, false);
         stamina.partical = (RectTransform)Obj("Particle", stamina.popDailyBonus.transform).transform;
         stamina.textCDBonus = Ui<Text>("Countdown", stamina.popDailyBonus.transform);
         Host.Set(stamina, "animatorBtn", Ui<Animator>("BtnDailyAnimator", home.transform));

@@ -73,7 +73,8 @@ public class REMOVEads : SingletonMonoBehaviour<REMOVEads>
         }
         else
         {
-            timeApp = DateTime.UtcNow.Subtract(Convert.ToDateTime(PlayerPrefs.GetString("startApp")));
+            DateTime.TryParse(PlayerPrefs.GetString("startApp"), out var startApp);
+            timeApp = DateTime.UtcNow.Subtract(startApp);
             if (timeApp.Days >= 1)
             {
                 h24 = true;

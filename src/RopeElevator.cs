@@ -65,7 +65,7 @@ public class RopeElevator : MonoBehaviour
 
     private void Moving(Vector2 dir)
     {
-        parentTrans.position = transform.position + ((Vector3)dir * speed);
+        parentTrans.position = parentTrans.position + ((Vector3)dir * speed);
         fixedWheelController.OnElevatorMovement.Invoke(dir);
     }
 

@@ -86,10 +86,9 @@ public class SDKManager : MonoBehaviour
         // that runs past midnight keeps stamping the day it started.
         today = System.DateTime.Now;
         Debug.Log("当前today为：" + today);
-        // The fallback string is DateTime.MinValue written and parsed in the same current culture.
-        // A first launch therefore parses to a date that never matches today, and the counter
-        // resets to 0.
-        FreeSkipTimesDay = DateTime.Parse(PlayerPrefs.GetString("FreeSkipTimesDay", DateTime.MinValue.ToString()));
+        // A first launch, or a day written under another device language that no longer parses,
+        // reads as DateTime.MinValue. That never matches today, and the counter resets to 0.
+        DateTime.TryParse(PlayerPrefs.GetString("FreeSkipTimesDay", DateTime.MinValue.ToString()), out FreeSkipTimesDay);
         FreeSkipTimes = PlayerPrefs.GetInt("FreeSkipTimes", 0);
         // A count stamped on any other calendar day is stale, so it is zeroed and saved. The
         // stored day is left as it was until the next grant stamps it.
@@ -100,7 +99,7 @@ public class SDKManager : MonoBehaviour
             PlayerPrefs.SetInt("FreeSkipTimes", FreeSkipTimes);
 
         }
-        FreeFireTimesDay = DateTime.Parse(PlayerPrefs.GetString("FreeFireTimesDay", DateTime.MinValue.ToString()));
+        DateTime.TryParse(PlayerPrefs.GetString("FreeFireTimesDay", DateTime.MinValue.ToString()), out FreeFireTimesDay);
         FreeFireTimes = PlayerPrefs.GetInt("FreeFireTimes", 0);
         if (!IsOneDay(FreeFireTimesDay, today))//如果今天不是日期对比昨天
         {
@@ -110,7 +109,7 @@ public class SDKManager : MonoBehaviour
 
         }
 
-        FreeIceTimesDay = DateTime.Parse(PlayerPrefs.GetString("FreeIceTimesDay", DateTime.MinValue.ToString()));
+        DateTime.TryParse(PlayerPrefs.GetString("FreeIceTimesDay", DateTime.MinValue.ToString()), out FreeIceTimesDay);
         FreeIceTimes = PlayerPrefs.GetInt("FreeIceTimes", 0);
         if (!IsOneDay(FreeIceTimesDay, today))//如果今天不是日期对比昨天
         {
@@ -120,7 +119,7 @@ public class SDKManager : MonoBehaviour
 
         }
 
-        FreeCoinTimesDay = DateTime.Parse(PlayerPrefs.GetString("FreeCoinTimesDay", DateTime.MinValue.ToString()));
+        DateTime.TryParse(PlayerPrefs.GetString("FreeCoinTimesDay", DateTime.MinValue.ToString()), out FreeCoinTimesDay);
         FreeCoinTimes = PlayerPrefs.GetInt("FreeCoinTimes", 0);
         Debug.Log("当前FreeIceTimesDay为：" + FreeCoinTimesDay);
         Debug.Log("当前FreeIceTimes为："+ FreeCoinTimes);

@@ -66,7 +66,7 @@ public class Stamina : MonoBehaviour
         // branch below is never reached.
         if (canGetBonus) {
             animatorBtn.SetBool("Noti", false);
-            imalock[dayCount].gameObject.SetActive(true);
+            imalock[dayCount % 7].gameObject.SetActive(true);
             dayCount += 1;
             if (dayCount > 7) {
                 dayCount = 1;
@@ -258,7 +258,7 @@ public class Stamina : MonoBehaviour
                 btnClam.SetActive(true);
                 textCDBonus.gameObject.SetActive(false);
             } else {
-                DayLate = Convert.ToDateTime(PlayerPrefs.GetString("lastDay"));
+                DateTime.TryParse(PlayerPrefs.GetString("lastDay"), out DayLate);
                 DayLate = new DateTime(DayLate.Year, DayLate.Month, DayLate.Day, 0, 0, 0);
                 x = DateTime.UtcNow.Subtract(DayLate);
                 dayCount = PlayerPrefs.GetInt("DAYCOUNT");
@@ -268,7 +268,7 @@ public class Stamina : MonoBehaviour
                     canGetBonus = true;
                     btnClam.SetActive(true);
                     textCDBonus.gameObject.SetActive(false);
-                    partical.anchoredPosition = day[PlayerPrefs.GetInt("DAYCOUNT")].rectTransform.anchoredPosition;
+                    partical.anchoredPosition = day[PlayerPrefs.GetInt("DAYCOUNT") % 7].rectTransform.anchoredPosition;
                 } else {
                     canGetBonus = false;
                     // Waiting marks the last claimed day, so DAYCOUNT must be at least 1 here.

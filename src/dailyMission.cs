@@ -46,9 +46,9 @@ public class dailyMission : MonoBehaviour
 	{
 		if (PlayerPrefs.HasKey("lastQuest"))
 		{
-			// Parsed with the current culture, so the stored string must keep the format
-			// DateTime.ToString() wrote in nhanQuest.
-			var lastQuest = Convert.ToDateTime(PlayerPrefs.GetString("lastQuest"));
+			// Parsed with the current culture; a date written under another device language that no
+			// longer parses reads as DateTime.MinValue, so the quests reset.
+			DateTime.TryParse(PlayerPrefs.GetString("lastQuest"), out var lastQuest);
 				var distance = DateTime.Now.Subtract(lastQuest);
 			
 			// lastQuest is stored as midnight, so quests rolled at 23:50 reset at the first check

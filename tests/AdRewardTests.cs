@@ -188,6 +188,18 @@ public class AdRewardTests : EngineTest
         Assert.Equal(0, PlayerPrefs.GetInt("FreeIceTimes"));
     }
 
+    [Fact]
+    public void StartReadsADayStampedUnderAnotherLanguageAsAnotherDay()
+    {
+        PlayerPrefs.SetInt("FreeSkipTimes", 2);
+        PlayerPrefs.SetString("FreeSkipTimesDay", DateBeforeLanguageSwitch());
+
+        var sdk = Sdk("VIVO", false);
+
+        Assert.Equal(0, sdk.FreeSkipTimes);
+        Assert.True(Logged("当前渠道为：VIVO"));
+    }
+
     [Theory]
     [InlineData(1, "OPPO", "UShowBanner()")]
     [InlineData(2, "OPPO", "UCloseBanner()")]

@@ -58,12 +58,27 @@ public class DailyBonusTests : EngineTest
     }
 
     [Fact]
+    public void AClaimDateWrittenUnderAnotherLanguageAllowsAClaim()
+    {
+        stamina.clam();
+        PlayerPrefs.SetString("lastDay", DateBeforeLanguageSwitch());
+
+        stamina.checkDailyBonus();
+
+        Assert.True(stamina.canGetBonus);
+    }
+
+    [Fact]
     public void AfterTheSeventhDayTheRewardsStartAgain()
     {
+        // The panel shows a week: seven days, seven locks.
+        Array.Resize(ref stamina.day, 7);
+        Array.Resize(ref stamina.imalock, 7);
         PlayerPrefs.SetInt("DAYCOUNT", 7);
         PlayerPrefs.SetString("lastDay", DateTime.UtcNow.AddDays(-2).ToString());
 
         stamina.checkDailyBonus();
+        Assert.Equal(stamina.day[0].rectTransform.anchoredPosition, stamina.partical.anchoredPosition);
         stamina.clam();
 
         Assert.Equal(1, PlayerPrefs.GetInt("DAYCOUNT"));

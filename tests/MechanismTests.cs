@@ -74,6 +74,20 @@ public class MechanismTests : EngineTest
     }
 
     [Fact]
+    public void AnElevatorOffsetInItsRopeStepsByItsSpeed()
+    {
+        var (left, right, _) = Elevators();
+        left.transform.localPosition = new Vector3(0, -2);
+
+        left.SendMessage("OnCollisionEnter2D", new Collision2D(Body(2)));
+        Host.Frame();
+
+        Assert.Equal(-1, left.transform.parent.position.y);
+        Assert.Equal(-3, left.transform.position.y);
+        Assert.Equal(1, right.transform.parent.position.y);
+    }
+
+    [Fact]
     public void ABarrierBelowStopsTheElevator()
     {
         var (left, _, _) = Elevators();

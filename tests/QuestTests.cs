@@ -70,6 +70,12 @@ public class QuestTests : EngineTest
         Assert.Equal(0, PlayerPrefs.GetInt("win"));
         Assert.Equal(0, PlayerPrefs.GetInt("questE"));
         Assert.Equal(0, GameConfig.CollectGold);
+
+        // A day written under another device language reads as long ago.
+        PlayerPrefs.SetInt("win", 3);
+        PlayerPrefs.SetString("lastQuest", DateBeforeLanguageSwitch());
+        mission.checkTimeReset();
+        Assert.Equal(0, PlayerPrefs.GetInt("win"));
     }
 
     [Fact]

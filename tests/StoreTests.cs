@@ -136,6 +136,8 @@ public class StoreTests : EngineTest
     public void PacksAlreadyBoughtAreHiddenAtStart()
     {
         PlayerPrefs.SetInt("buyLuckyPack", 1);
+        // The first start's date, written before the device language changed.
+        PlayerPrefs.SetString("startApp", DateBeforeLanguageSwitch());
 
         var again = AddStore();
         Host.Frame();
