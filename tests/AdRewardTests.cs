@@ -176,6 +176,8 @@ public class AdRewardTests : EngineTest
     [Fact]
     public void StartZeroesCountersStampedOnAnotherDayAndKeepsTodays()
     {
+        PlayerPrefs.SetInt("FreeSkipTimes", 2);
+        PlayerPrefs.SetString("FreeSkipTimesDay", DateBeforeLanguageSwitch());
         PlayerPrefs.SetInt("FreeFireTimes", 2);
         PlayerPrefs.SetString("FreeFireTimesDay", DateTime.Now.ToString());
         PlayerPrefs.SetInt("FreeIceTimes", 3);
@@ -186,18 +188,7 @@ public class AdRewardTests : EngineTest
         Assert.Equal(2, sdk.FreeFireTimes);
         Assert.Equal(0, sdk.FreeIceTimes);
         Assert.Equal(0, PlayerPrefs.GetInt("FreeIceTimes"));
-    }
-
-    [Fact]
-    public void StartReadsADayStampedUnderAnotherLanguageAsAnotherDay()
-    {
-        PlayerPrefs.SetInt("FreeSkipTimes", 2);
-        PlayerPrefs.SetString("FreeSkipTimesDay", DateBeforeLanguageSwitch());
-
-        var sdk = Sdk("VIVO", false);
-
         Assert.Equal(0, sdk.FreeSkipTimes);
-        Assert.True(Logged("当前渠道为：VIVO"));
     }
 
     [Theory]

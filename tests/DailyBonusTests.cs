@@ -55,16 +55,10 @@ public class DailyBonusTests : EngineTest
 
         Assert.Equal(GameConfig.DailyReward[0] + GameConfig.DailyReward[1], GameConfig.Gold);
         Assert.Equal(2, PlayerPrefs.GetInt("DAYCOUNT"));
-    }
 
-    [Fact]
-    public void AClaimDateWrittenUnderAnotherLanguageAllowsAClaim()
-    {
-        stamina.clam();
+        // A claim date written under another device language reads as long ago.
         PlayerPrefs.SetString("lastDay", DateBeforeLanguageSwitch());
-
         stamina.checkDailyBonus();
-
         Assert.True(stamina.canGetBonus);
     }
 

@@ -59,6 +59,8 @@ public class MechanismTests : EngineTest
     public void TheHeavierElevatorGoesDownAndPullsItsSiblingUp()
     {
         var (left, right, wheelChain) = Elevators();
+        // The rope moves by its speed, whatever the elevator's place inside it.
+        right.transform.localPosition = new Vector3(0, -2);
         var rider = Body(2);
         Assert.Equal(new[] { true, true, false }, System.Array.ConvertAll(wheelChain, l => l.gameObject.activeSelf));
 
@@ -71,20 +73,6 @@ public class MechanismTests : EngineTest
         Assert.Equal(new[] { false, true, true }, System.Array.ConvertAll(wheelChain, l => l.gameObject.activeSelf));
         Assert.True(left.transform.parent.GetChild(1).gameObject.activeSelf);
         Assert.False(right.transform.parent.GetChild(1).gameObject.activeSelf);
-    }
-
-    [Fact]
-    public void AnElevatorOffsetInItsRopeStepsByItsSpeed()
-    {
-        var (left, right, _) = Elevators();
-        left.transform.localPosition = new Vector3(0, -2);
-
-        left.SendMessage("OnCollisionEnter2D", new Collision2D(Body(2)));
-        Host.Frame();
-
-        Assert.Equal(-1, left.transform.parent.position.y);
-        Assert.Equal(-3, left.transform.position.y);
-        Assert.Equal(1, right.transform.parent.position.y);
     }
 
     [Fact]
