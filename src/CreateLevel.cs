@@ -17,13 +17,13 @@ public class CreateLevel : MonoBehaviour
         // end is less than start, nothing is made.
         for (int i = start; i <= end; i++)
         {
-            var pr = Instantiate(prefab, Vector3.zero, Quaternion.identity);
-            pr.transform.SetParent(transform);
+            var levelButton = Instantiate(prefab, Vector3.zero, Quaternion.identity);
+            levelButton.transform.SetParent(transform);
             // Reset after parenting, so the new button does not take on a scale carried over from
             // the parent transform.
-            pr.transform.localScale = Vector3.one;
-            pr.Init(i);
-            pr.gameObject.name = "lv" + i;
+            levelButton.transform.localScale = Vector3.one;
+            levelButton.Init(i);
+            levelButton.gameObject.name = "lv" + i;
         }
     }
 }

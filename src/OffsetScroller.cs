@@ -20,8 +20,8 @@ public class OffsetScroller : MonoBehaviour
     {
         // Mathf.Repeat wraps the x offset into the range 0 to 1. For example, at time 7.5 with
         // speed 0.2 the result is 1.5, which wraps to 0.5.
-        float y = Mathf.Repeat(Time.time * scrollSpeed, 1f);
-        Vector2 offset = new Vector2(y, savedOffset.y);
+        float x = Mathf.Repeat(Time.time * scrollSpeed, 1f);
+        Vector2 offset = new Vector2(x, savedOffset.y);
         _renderer.sharedMaterial.SetTextureOffset("_MainTex", offset);
     }
 

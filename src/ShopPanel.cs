@@ -76,29 +76,29 @@ public class ShopPanel : MonoBehaviour {
         }
         // Each label is written only when its product id is in the list; labels with no matching
         // product keep their old text.
-        foreach (var VARIABLE in IAPMgr.Instance.GetProducts()) {
-            if (String.Equals(VARIABLE.definition.id, GameConfig.IAPACK[0], StringComparison.Ordinal)) {
-                packIPrice.text = VARIABLE.metadata.localizedPriceString;
+        foreach (var product in IAPMgr.Instance.GetProducts()) {
+            if (String.Equals(product.definition.id, GameConfig.IAPACK[0], StringComparison.Ordinal)) {
+                packIPrice.text = product.metadata.localizedPriceString;
             }
-            if (String.Equals(VARIABLE.definition.id, GameConfig.IAPACK[1], StringComparison.Ordinal)) {
-                packFPrice.text = VARIABLE.metadata.localizedPriceString;
-            }
-
-            if (String.Equals(VARIABLE.definition.id, GameConfig.IAPGOLD[0], StringComparison.Ordinal)) {
-                gold1Price.text = VARIABLE.metadata.localizedPriceString;
-            }
-            if (String.Equals(VARIABLE.definition.id, GameConfig.IAPGOLD[1], StringComparison.Ordinal)) {
-                gold2Price.text = VARIABLE.metadata.localizedPriceString;
-            }
-            if (String.Equals(VARIABLE.definition.id, GameConfig.IAPGOLD[2], StringComparison.Ordinal)) {
-                gold3Price.text = VARIABLE.metadata.localizedPriceString;
-            }
-            if (String.Equals(VARIABLE.definition.id, GameConfig.IAPGOLD[3], StringComparison.Ordinal)) {
-                gold4Price.text = VARIABLE.metadata.localizedPriceString;
+            if (String.Equals(product.definition.id, GameConfig.IAPACK[1], StringComparison.Ordinal)) {
+                packFPrice.text = product.metadata.localizedPriceString;
             }
 
-            if (String.Equals(VARIABLE.definition.id, GameConfig.InfiniteStamina, StringComparison.Ordinal)) {
-                infiniteStamina.text = VARIABLE.metadata.localizedPriceString;
+            if (String.Equals(product.definition.id, GameConfig.IAPGOLD[0], StringComparison.Ordinal)) {
+                gold1Price.text = product.metadata.localizedPriceString;
+            }
+            if (String.Equals(product.definition.id, GameConfig.IAPGOLD[1], StringComparison.Ordinal)) {
+                gold2Price.text = product.metadata.localizedPriceString;
+            }
+            if (String.Equals(product.definition.id, GameConfig.IAPGOLD[2], StringComparison.Ordinal)) {
+                gold3Price.text = product.metadata.localizedPriceString;
+            }
+            if (String.Equals(product.definition.id, GameConfig.IAPGOLD[3], StringComparison.Ordinal)) {
+                gold4Price.text = product.metadata.localizedPriceString;
+            }
+
+            if (String.Equals(product.definition.id, GameConfig.InfiniteStamina, StringComparison.Ordinal)) {
+                infiniteStamina.text = product.metadata.localizedPriceString;
             }
         }
     }

@@ -40,7 +40,7 @@ public class selectLevel : MonoBehaviour
         var levelUnlock = GameConfig.GetlevelUnlock();
         lockObj.SetActive(level > levelUnlock+1);
         starObj.SetActive(level < levelUnlock+1);
-        int star = GameConfig.GetStarLevel(GetSceneIndex());
+        int star = GameConfig.GetStarLevel(GetSceneName());
         star1.SetActive(star > 0);
         star2.SetActive(star > 1);
         star3.SetActive(star > 2);
@@ -55,7 +55,7 @@ public class selectLevel : MonoBehaviour
         }
         else
         {
-            GameConfig.CurrentScene = GetSceneIndex();
+            GameConfig.CurrentScene = GetSceneName();
             GameConfig.CurrentLevel = level;
             GameConfig.CurrentLevelID = level;
             SingletonMonoBehaviour<UIManager>.Instance.ShowPage("ReadyPage");
@@ -68,7 +68,7 @@ public class selectLevel : MonoBehaviour
     {
         lvText.text = level.ToString();
     }
-    string GetSceneIndex()
+    string GetSceneName()
     {
         if (level <= 30)
             return "Forest" + level;

@@ -22,39 +22,39 @@ public class xich : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float a = sr.size.y;
-        float b = col.size.y;
+        float spriteHeight = sr.size.y;
+        float colliderHeight = col.size.y;
         if (xichlen == true )
         {
             if (len == true)
             {
                 // The collider shrinks at twice the sprite's rate, and steps are per frame rather
                 // than per second, so speed follows the frame rate.
-                a -= 0.01f;
-                b -= 0.02f;
-                if (a <= 0.35)
+                spriteHeight -= 0.01f;
+                colliderHeight -= 0.02f;
+                if (spriteHeight <= 0.35)
                 {
-                    a = 0.35f;
-                    b = 1;
+                    spriteHeight = 0.35f;
+                    colliderHeight = 1;
                     len = false;
                 }
-                sr.size = new Vector2(sr.size.x, a);
-                col.size = new Vector2(col.size.x, b);
+                sr.size = new Vector2(sr.size.x, spriteHeight);
+                col.size = new Vector2(col.size.x, colliderHeight);
             }
            
         }
         if(xichlen==false && len == true)
         {
-            a += 0.01f;
-            b += 0.02f;
-            if (a >= 5f)
+            spriteHeight += 0.01f;
+            colliderHeight += 0.02f;
+            if (spriteHeight >= 5f)
             {
-                a = 5;
-                b = 8.2f;
+                spriteHeight = 5;
+                colliderHeight = 8.2f;
                 len = false;
             }
-            sr.size = new Vector2(sr.size.x, a);
-            col.size = new Vector2(col.size.x, b);
+            sr.size = new Vector2(sr.size.x, spriteHeight);
+            col.size = new Vector2(col.size.x, colliderHeight);
 
         }
       
