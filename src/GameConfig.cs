@@ -112,8 +112,7 @@ public class GameConfig : MonoBehaviour
     public static void SetLevelUnLock(int lvIndex)
     {
         // Unlock only moves up: setting 3 after 5 keeps 5.
-        var t = Mathf.Max(lvIndex, GetlevelUnlock());
-        PlayerPrefs.SetInt("LevelUnlock", t);
+        PlayerPrefs.SetInt("LevelUnlock", Mathf.Max(lvIndex, GetlevelUnlock()));
     }
     public static int GetStarLevel(string scene)
     {
@@ -124,9 +123,9 @@ public class GameConfig : MonoBehaviour
     public static void SetStarLevel(string scene, int star)
     {
         // Keeps the best result: 2 stars after 3 leaves 3.
-        var t = Mathf.Max(star, GetStarLevel(scene));
-        Debug.Log(scene + "  "+ t);
-        PlayerPrefs.SetInt(scene, t);
+        var best = Mathf.Max(star, GetStarLevel(scene));
+        Debug.Log(scene + "  "+ best);
+        PlayerPrefs.SetInt(scene, best);
     }
     
     /// <summary>

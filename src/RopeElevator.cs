@@ -58,7 +58,7 @@ public class RopeElevator : MonoBehaviour
     {
         for(int i = 0; i < chains.Length; i++)
         {
-            bool active = chains[i].gameObject.transform.position.y < fixedWheel.position.y;
+            bool active = chains[i].position.y < fixedWheel.position.y;
             chains[i].gameObject.SetActive(active);
         }
     }
@@ -75,7 +75,7 @@ public class RopeElevator : MonoBehaviour
         if (rigi != null)
         {
             sumWeight += rigi.mass;
-            rigi.transform.parent = this.gameObject.transform;
+            rigi.transform.parent = transform;
         }
     }
 

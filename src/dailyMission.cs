@@ -88,12 +88,9 @@ public class dailyMission : MonoBehaviour
 	{
 		// The integer Range upper bound is exclusive, so picks are 0-10, 0-10 and 0-13. The quest
 		// and detail arrays need at least 11, 11 and 14 entries.
-		int giatriNgauNhien = UnityEngine.Random.Range( 0, 11 );
-		PlayerPrefs.SetInt("nhanQuestE",giatriNgauNhien);
-		int giatriNgauNhien2 = UnityEngine.Random.Range(0, 11 );
-		PlayerPrefs.SetInt("nhanQuestN",giatriNgauNhien2);
-		int giatriNgauNhien3 = UnityEngine.Random.Range(0, 14 );
-		PlayerPrefs.SetInt("nhanQuestH",giatriNgauNhien3);
+		PlayerPrefs.SetInt("nhanQuestE", UnityEngine.Random.Range( 0, 11 ));
+		PlayerPrefs.SetInt("nhanQuestN", UnityEngine.Random.Range(0, 11 ));
+		PlayerPrefs.SetInt("nhanQuestH", UnityEngine.Random.Range(0, 14 ));
 
 		for (int i = 0; i < 3; i++)
 		{
