@@ -35,7 +35,7 @@ public class ReflectRays : MonoBehaviour
     {
         // direction is used unnormalized, and the raycast length is capped at defaultRayDistance.
         var hitData = Physics2D.Raycast(startPoint, direction, defaultRayDistance);
-        Debug.DrawRay(startPoint, direction * 100, Color.magenta);
+        Debug.DrawRay(startPoint, direction * defaultRayDistance, Color.magenta);
         
         currentReflections = 0;
         Points.Clear();
@@ -106,8 +106,8 @@ public class ReflectRays : MonoBehaviour
                 var direction = Vector2.Reflect((hitData.point - origin).normalized, hitData.normal);
                 // The ray starts a tiny step past the hit point so it does not hit the same mirror
                 // again at distance zero.
-                var newHitData = Physics2D.Raycast(hitData.point + direction * 0.0001f, direction * 100, defaultRayDistance);
-                Debug.DrawRay(hitData.point + direction * 0.0001f, direction * 100, Color.magenta);
+                var newHitData = Physics2D.Raycast(hitData.point + direction * 0.0001f, direction, defaultRayDistance);
+                Debug.DrawRay(hitData.point + direction * 0.0001f, direction * defaultRayDistance, Color.magenta);
                 ProcessLogic(newHitData);
                 if (newHitData)
                 {
